@@ -47,6 +47,11 @@ public class player : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // The cube moves only during a round, so setGover(false) at game over stops it.
+        if (getGover() == false)
+        {
+            return;
+        }
         if (upordown == true)
         {
             // The limit is checked before moving, so one frame can carry the cube slightly past
