@@ -106,7 +106,9 @@ public class JobTests {
 		string over = Do("over");
 		Assert.Contains("sound: Over", over);
 		Assert.Equal("share, over panel, classic, rush, up, down", Shown(over));
-		Assert.Contains("blocks 0", Do("wait 3"));
+		for (int frame = 0; frame < 150; frame++) {
+			Assert.Contains("blocks 0", Do("wait 0.02"));
+		}
 	}
 
 	[Fact]
@@ -207,10 +209,10 @@ public class JobTests {
 	[Fact]
 	public void TheTimerEndsTheRoundOncePerExpiryStopsTheCubeAndResetArmsItAgain() {
 		InGame("buttons", "rush", "up", "quit");
-		string expired = Do("wait 0.02", "wait 2");
-		Assert.Single(expired.Split('\n'), l => l.Contains("sound: Over"));
+		string expired = Do("wait 0.02");
 		float y = Y;
-		Do("wait 0.5");
+		expired += Do("wait 2");
+		Assert.Single(expired.Split('\n'), l => l.Contains("sound: Over"));
 		Assert.Equal(y, Y);
 		Assert.Contains("sound: Over", Do("rush", "quit", "wait 0.04"));
 	}
