@@ -73,7 +73,7 @@ public static class Launch {
 		if (words.Length == 0 || !commands.TryGetValue(words[0], out var command) || command.scene != -1 && command.scene != Engine.scene
 			|| words.Length > 1 && !float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out value)) {
 			string List(int scene) => string.Join(" ", commands.Where(c => c.Value.scene == scene).Select(c => c.Key));
-			return "'" + line + "' is not a command of this scene. Menu: " + List(1) + "; game: " + List(2)
+			return "'" + line + "' is not a command of this scene, or lacks its number. Menu: " + List(1) + "; game: " + List(2)
 				+ "; anywhere: " + List(-1) + ". stick, de, dne, time and wait take a number.";
 		}
 		command.run(value);

@@ -178,6 +178,9 @@ namespace UnityEngine {
 			}
 		}
 
+		// One frame: loads the scene asked for, calls Start once and then Update on the behaviours of
+		// active objects, resumes the coroutines that are due, sends the trigger events of the pairs that
+		// begin to overlap, and drops what was destroyed.
 		public static void Step(float seconds) {
 			Time.deltaTime = seconds;
 			now += seconds;
