@@ -32,7 +32,7 @@ public class TimeCounter : MonoBehaviour
     }
     public void sendRemain()
     {
-        RS.value = (float)setedsec;
+        RS.value = setedsec;
     }
     public void add_time(int change)
     {

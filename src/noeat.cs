@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class noeat : MonoBehaviour {
 	spwaner S;
-	float Speed;
+	int Speed;
 	// Use this for initialization
 	void Start () {
 		S = GameObject.Find ("Spwaner").GetComponent<spwaner>();
@@ -21,7 +21,7 @@ public class noeat : MonoBehaviour {
 		if (12f <= gameObject.transform.position.x) {
 			Destroy (gameObject);
 		}
-		gameObject.transform.Translate (Vector3.right * Time.deltaTime * (int)Speed);
+		gameObject.transform.Translate (Vector3.right * Time.deltaTime * Speed);
 	}
 	void OnTriggerEnter2D(Collider2D other)
 	{

@@ -76,7 +76,7 @@ public class player : MonoBehaviour
         speed = 0;
         // Puts the cube back at x 5.45 and zero height, zeroes score and speed, then marks the
         // game started.
-        gameObject.transform.position = new Vector3((float)5.45, 0, 0);
+        gameObject.transform.position = new Vector3(5.45f, 0, 0);
         Ui = GameObject.Find("Canvas").GetComponent<score_con>();
         Ui.UpdateScore(0);
         setGover(true);
