@@ -18,9 +18,6 @@ public class noeat : MonoBehaviour {
 		if (12f <= gameObject.transform.position.x) {
 			Destroy (gameObject);
 		}
-		if (12f <= gameObject.transform.position.x) {
-			Destroy (gameObject);
-		}
 		gameObject.transform.Translate (Vector3.right * Time.deltaTime * Speed);
 	}
 	void OnTriggerEnter2D(Collider2D other)
