@@ -6,7 +6,7 @@ public class control_selection : MonoBehaviour {
 	private GameObject twoBCon,inc;
 	[SerializeField]
 	private GameObject[] buttoms;
-	bool Control;
+	bool useInControl;
 	Renderer cachedRenderer;
 	[SerializeField]
 	private player Player;
@@ -24,7 +24,7 @@ public class control_selection : MonoBehaviour {
 			}
 			inc.SetActive (true);
 			cachedRenderer = GetComponent<Renderer> ();
-			Control = true;
+			useInControl = true;
 		}else if(PlayerPrefs.GetInt("Control") == 2)
 		{
 			for (int i = 0; i < buttoms.Length; i++)
@@ -33,21 +33,21 @@ public class control_selection : MonoBehaviour {
 			}
 			inc.SetActive (false);
 			twoBCon.SetActive (true);
-			Control = false;
+			useInControl = false;
 		}else
 		{
 			inc.SetActive (false);
 			for (int i = 0; i < buttoms.Length; i++) {
 				buttoms [i].SetActive (true);
 			}
-			Control = false;
+			useInControl = false;
 		}
 	}
 	void Update()
 	{
 		// Only mode 0 polls the device every frame. A zero Y calls stop, so the cube never keeps
 		// drifting.
-		if (Control) {
+		if (useInControl) {
 			var inputDevice = InputManager.ActiveDevice;
 			if (inputDevice.Direction.Y > 0)
 			{

@@ -10,7 +10,7 @@ public class player : MonoBehaviour
     /// true applies the upper limit y ≤ 5, false the lower limit y ≥ -5. A move runs only while
     /// inside that limit.
     /// </summary>
-    private bool upordown = true; //上下判断
+    private bool movingUp = true; //上下判断
     private int score; //得分
     private bool Sed; //判断游戏是否开始
     [SerializeField]
@@ -52,7 +52,7 @@ public class player : MonoBehaviour
         {
             return;
         }
-        if (upordown == true)
+        if (movingUp == true)
         {
             // The limit is checked before moving, so one frame can carry the cube slightly past
             // ±5.
@@ -95,13 +95,13 @@ public class player : MonoBehaviour
     public void changeDu()
     {
         speed = 5;
-        upordown = true;
+        movingUp = true;
     }
     // dowm运动
     public void changeDd()
     {
         speed = 5;
-        upordown = false;
+        movingUp = false;
     }
     // rush off
     public void rushOff()
@@ -134,11 +134,11 @@ public class player : MonoBehaviour
         currentActivity.Call("startActivity", intentObject);
     }
     // 判断得分
-    public void addScore(bool t)
+    public void addScore(bool good)
     {
 		// Both modes score +1 or -3. Rush mode also moves the TimeCounter by the same amount.
 		if(rushon == false){
-	        if (t == true)
+	        if (good == true)
 	        {
 	            score += 1;
 	            Ui.UpdateScore(score);
@@ -150,7 +150,7 @@ public class player : MonoBehaviour
 	        }
 		
 		}else{
-			if (t == true)
+			if (good == true)
 	        {
 	            score += 1;
 	            Ui.UpdateScore(score);
