@@ -1,5 +1,5 @@
-// Drives the game through the start's own scene builders and commands: one test a job of
-// ../shared/JOBS.md, then the rules the jobs rest on.
+// Drives the game through the start's own scene builders and commands: one test for each thing the
+// game does, then the rules those rest on.
 using System;
 using System.IO;
 using System.Linq;
